@@ -7,18 +7,21 @@ using UnityEngine;
 public class player {
 	public const float step = 1 / 32f;
 	static readonly string[] countries = { "aus", "bel", "bra", "chi", "eng", "ger", "ire", "sco", "thi", "wal" };
+	const string usage = "Commands: click X Y, esc, type TEXT, erase [N]";
 	public main_menu menu;
+
+	static Texture blank(string name) => new Texture { name = name, width = 128, height = 128 };
 
 	public static player setup(int width = 1280, int height = 800) {
 		Screen.width = width;
 		Screen.height = height;
 		main_menu menu = new GameObject("main_menu").AddComponent<main_menu>();
 		foreach (var field in typeof(main_menu).GetFields()) {
-			if (field.FieldType == typeof(Texture)) field.SetValue(menu, new Texture { name = field.Name, width = 128, height = 128 });
+			if (field.FieldType == typeof(Texture)) field.SetValue(menu, blank(field.Name));
 			if (field.FieldType == typeof(GUIStyle)) field.SetValue(menu, new GUIStyle { name = field.Name });
 			if (field.FieldType == typeof(AudioClip)) field.SetValue(menu, new AudioClip { name = field.Name });
 		}
-		menu.flags = countries.Select(country => new Texture { name = country, width = 128, height = 128 }).ToArray();
+		menu.flags = countries.Select(blank).ToArray();
 		menu.cam = new GameObject("cam");
 		menu.load = new GameObject("load");
 		menu.load.SetActive(false);
@@ -73,9 +76,9 @@ public class player {
 		player menu_player = args.Length == 2 ? setup(int.Parse(args[0]), int.Parse(args[1])) : setup();
 		menu_player.run(2);
 		menu_player.print();
-		Console.WriteLine("Commands: click X Y, esc, type TEXT, erase [N]");
+		Console.WriteLine(usage);
 		for (string line; (line = Console.ReadLine()) != null; ) {
-			if (!menu_player.command(line)) Console.WriteLine("Commands: click X Y, esc, type TEXT, erase [N]");
+			if (!menu_player.command(line)) Console.WriteLine(usage);
 			else if (menu_player.print()) return;
 		}
 	}
