@@ -22,9 +22,9 @@ public class main_menu : MonoBehaviour {
     
  
 	//animations
-	private float mango_title,mango_btn,mango_set,mango_vs;
+	private float clock_title,clock_btn,clock_set,clock_vs;
 	/// <summary>
-	/// The mango_* values are animation clocks fed to Mathf.Lerp. Lerp clamps t to 0..1, so a clock
+	/// The clock_* values are animation clocks fed to Mathf.Lerp. Lerp clamps t to 0..1, so a clock
 	/// that keeps growing past 1 just holds each element at its final position.
 	/// </summary>
 	private bool isplay,issnooker,is8ball,is9ball,ischallenge,isquit=false,ishelp=false,anim_title,anim_btn,anim_set,level_scr,help_s,help_8,help_9,help_c;
@@ -144,52 +144,52 @@ public class main_menu : MonoBehaviour {
         if(anim_title) {
         // Dividing by 2 makes the main title take 2 seconds to drop from above the screen to y =
         // 0.
-        mango_title+=Time.deltaTime/2;
-        GUI.DrawTexture(new Rect(300,Mathf.Lerp(-title.height,0,mango_title), 700, 235), title);
+        clock_title+=Time.deltaTime/2;
+        GUI.DrawTexture(new Rect(300,Mathf.Lerp(-title.height,0,clock_title), 700, 235), title);
 		}
 		
 		
 		
 		if(anim_btn) {
-		mango_btn+=Time.deltaTime;
+		clock_btn+=Time.deltaTime;
 		// Rects inside a group are relative to its origin. Sliding the group's x from 1280 to 410
 		// over 1 second moves all four buttons together.
-		GUI.BeginGroup(new Rect(Mathf.Lerp(1280,410,mango_btn),240, 480, 340));
+		GUI.BeginGroup(new Rect(Mathf.Lerp(1280,410,clock_btn),240, 480, 340));
 		if(GUI.Button(new Rect(0, 0, 474,70),"",snooker)){
 			if(PlayerPrefs.GetInt("sound")==0)audio.PlayOneShot(click_sound);
 			issnooker=true;
 			// Resetting the clocks replays the slide-in on the next screen.
-			mango_title=mango_btn=mango_set=0;
+			clock_title=clock_btn=clock_set=0;
 			isplay=false;
 		}
 		
 		if(GUI.Button(new Rect(0, 90, 474,70),"",eight_ball)){
 			if(PlayerPrefs.GetInt("sound")==0)audio.PlayOneShot(click_sound);
 			is8ball=true;
-			mango_title=mango_btn=mango_set=0;
+			clock_title=clock_btn=clock_set=0;
 			isplay=false;
 		}
 		
 		if(GUI.Button(new Rect(0, 180, 474,70),"",nine_ball)){
 			if(PlayerPrefs.GetInt("sound")==0)audio.PlayOneShot(click_sound);
 			is9ball=true;
-			mango_title=mango_btn=mango_set=0;
+			clock_title=clock_btn=clock_set=0;
 			isplay=false;
 		}
 		
 		if(GUI.Button(new Rect(0, 270, 474,70),"",challenge)){
 			if(PlayerPrefs.GetInt("sound")==0)audio.PlayOneShot(click_sound);
 			ischallenge=true;
-			mango_title=mango_btn=mango_set=0;
+			clock_title=clock_btn=clock_set=0;
 			isplay=false;
 		}
 		GUI.EndGroup();
 		}
 		
 		if(anim_set) {
-		mango_set+=Time.deltaTime;
-		// mango_set*2 makes this row arrive in 0.5 seconds, from x = -290 to x = 500.
-		GUI.BeginGroup(new Rect(Mathf.Lerp(-290,500,mango_set*2),590, 290, 100));//settings
+		clock_set+=Time.deltaTime;
+		// clock_set*2 makes this row arrive in 0.5 seconds, from x = -290 to x = 500.
+		GUI.BeginGroup(new Rect(Mathf.Lerp(-290,500,clock_set*2),590, 290, 100));//settings
 		if(PlayerPrefs.GetInt("music")==0) {
 		 	if(GUI.Button(new Rect(0, 0, 94,94),"",music_on)) { 
 		 				if(PlayerPrefs.GetInt("sound")==0)audio.PlayOneShot(click_sound);
@@ -221,13 +221,13 @@ public class main_menu : MonoBehaviour {
         
         
         if(anim_title) {
-        mango_title+=Time.deltaTime;
-        GUI.DrawTexture(new Rect(300,Mathf.Lerp(-snooker_title.height,0,mango_title), 700, snooker_title.height*1.5f), snooker_title);
+        clock_title+=Time.deltaTime;
+        GUI.DrawTexture(new Rect(300,Mathf.Lerp(-snooker_title.height,0,clock_title), 700, snooker_title.height*1.5f), snooker_title);
         }
 		
 		if(anim_btn) {
-		mango_btn+=Time.deltaTime;
-		GUI.BeginGroup(new Rect(Mathf.Lerp(1280,410,mango_btn),340, 480, 340));
+		clock_btn+=Time.deltaTime;
+		GUI.BeginGroup(new Rect(Mathf.Lerp(1280,410,clock_btn),340, 480, 340));
 		if(GUI.Button(new Rect(0, 0, 474,70),"",practice)){
 			if(PlayerPrefs.GetInt("sound")==0)audio.PlayOneShot(click_sound);
 			snooker_Global.mode=0;
@@ -247,8 +247,8 @@ public class main_menu : MonoBehaviour {
 		}
 		
 		if(anim_set) {
-		mango_set+=Time.deltaTime;
-		GUI.BeginGroup(new Rect(Mathf.Lerp(-420,450,mango_set),550, 425, 94));//settings
+		clock_set+=Time.deltaTime;
+		GUI.BeginGroup(new Rect(Mathf.Lerp(-420,450,clock_set),550, 425, 94));//settings
 		
 		// Help keeps the title and button clocks running. Closing help returns to this screen
 		// already in its final position.
@@ -275,7 +275,7 @@ public class main_menu : MonoBehaviour {
 			
 		// Back resets the clocks and returns to the top menu, where the slide-ins play again.
 		if(GUI.Button(new Rect(330, 0, 94,94),"",back)) {
-			mango_title=mango_btn=mango_set=0;
+			clock_title=clock_btn=clock_set=0;
 			isplay=true;
 			issnooker=is8ball=is9ball=ischallenge=isquit=ishelp=false;
 		}
@@ -289,13 +289,13 @@ public class main_menu : MonoBehaviour {
         
         
         if(anim_title) {
-        mango_title+=Time.deltaTime;
-        GUI.DrawTexture(new Rect(300,Mathf.Lerp(-eight_title.height,0,mango_title), 700, eight_title.height*1.5f), eight_title);
+        clock_title+=Time.deltaTime;
+        GUI.DrawTexture(new Rect(300,Mathf.Lerp(-eight_title.height,0,clock_title), 700, eight_title.height*1.5f), eight_title);
         }
 		
 		if(anim_btn) {
-		mango_btn+=Time.deltaTime;
-		GUI.BeginGroup(new Rect(Mathf.Lerp(1280,410,mango_btn),380, 480, 340));
+		clock_btn+=Time.deltaTime;
+		GUI.BeginGroup(new Rect(Mathf.Lerp(1280,410,clock_btn),380, 480, 340));
 		if(GUI.Button(new Rect(0, 0, 474,70),"",twoplayer)){
 			if(PlayerPrefs.GetInt("sound")==0)audio.PlayOneShot(click_sound);
 			naam1=true;
@@ -307,8 +307,8 @@ public class main_menu : MonoBehaviour {
 		}
 		
 		if(anim_set) {
-		mango_set+=Time.deltaTime;
-		GUI.BeginGroup(new Rect(Mathf.Lerp(-420,450,mango_set),550, 425, 94));//settings
+		clock_set+=Time.deltaTime;
+		GUI.BeginGroup(new Rect(Mathf.Lerp(-420,450,clock_set),550, 425, 94));//settings
 		
 		if(GUI.Button(new Rect(0, 0, 94,94),"",help)) {isplay=issnooker=is8ball=is9ball=ischallenge=isquit=false;ishelp=true;help_s=false;help_8=true;help_9=help_c=false;}
 		if(PlayerPrefs.GetInt("music")==0) {
@@ -332,7 +332,7 @@ public class main_menu : MonoBehaviour {
 			
 			
 		if(GUI.Button(new Rect(330, 0, 94,94),"",back)) {
-			mango_title=mango_btn=mango_set=0;
+			clock_title=clock_btn=clock_set=0;
 			isplay=true;
 			issnooker=is8ball=is9ball=ischallenge=isquit=ishelp=false;
 		}
@@ -346,13 +346,13 @@ public class main_menu : MonoBehaviour {
         
         
         if(anim_title) {
-        mango_title+=Time.deltaTime;
-        GUI.DrawTexture(new Rect(300,Mathf.Lerp(-nine_title.height,0,mango_title), 700, nine_title.height*1.5f), nine_title);
+        clock_title+=Time.deltaTime;
+        GUI.DrawTexture(new Rect(300,Mathf.Lerp(-nine_title.height,0,clock_title), 700, nine_title.height*1.5f), nine_title);
         }
 		
 		if(anim_btn) {
-		mango_btn+=Time.deltaTime;
-		GUI.BeginGroup(new Rect(Mathf.Lerp(1280,410,mango_btn),380, 480, 340));
+		clock_btn+=Time.deltaTime;
+		GUI.BeginGroup(new Rect(Mathf.Lerp(1280,410,clock_btn),380, 480, 340));
 		if(GUI.Button(new Rect(0, 0, 474,70),"",twoplayer)){
 			if(PlayerPrefs.GetInt("sound")==0)audio.PlayOneShot(click_sound);
 			naam1=true;
@@ -364,8 +364,8 @@ public class main_menu : MonoBehaviour {
 		}
 		
 		if(anim_set) {
-		mango_set+=Time.deltaTime;
-		GUI.BeginGroup(new Rect(Mathf.Lerp(-420,450,mango_set),550, 425, 94));//settings
+		clock_set+=Time.deltaTime;
+		GUI.BeginGroup(new Rect(Mathf.Lerp(-420,450,clock_set),550, 425, 94));//settings
 		
 		if(GUI.Button(new Rect(0, 0, 94,94),"",help)) {isplay=issnooker=is8ball=is9ball=ischallenge=isquit=false;ishelp=true; help_s=false;help_8=false;help_9=true;help_c=false;}
 		if(PlayerPrefs.GetInt("music")==0) {
@@ -389,7 +389,7 @@ public class main_menu : MonoBehaviour {
 			
 			
 		if(GUI.Button(new Rect(330, 0, 94,94),"",back)) {
-			mango_title=mango_btn=mango_set=0;
+			clock_title=clock_btn=clock_set=0;
 			isplay=true;
 			issnooker=is8ball=is9ball=ischallenge=isquit=ishelp=false;
 		}
@@ -402,13 +402,13 @@ public class main_menu : MonoBehaviour {
         
         
         if(anim_title) {
-        mango_title+=Time.deltaTime;
-        GUI.DrawTexture(new Rect(300,Mathf.Lerp(-challenge_title.height,0,mango_title), 700, challenge_title.height*1.5f), challenge_title);
+        clock_title+=Time.deltaTime;
+        GUI.DrawTexture(new Rect(300,Mathf.Lerp(-challenge_title.height,0,clock_title), 700, challenge_title.height*1.5f), challenge_title);
         }
 		
 		if(anim_btn) {
-		mango_btn+=Time.deltaTime;
-		GUI.BeginGroup(new Rect(Mathf.Lerp(1280,410,mango_btn),290, 480, 340));
+		clock_btn+=Time.deltaTime;
+		GUI.BeginGroup(new Rect(Mathf.Lerp(1280,410,clock_btn),290, 480, 340));
 		if(GUI.Button(new Rect(0, 0, 474,70),"",randomshots)){
 			if(PlayerPrefs.GetInt("sound")==0)audio.PlayOneShot(click_sound);
 			// Clearing ischallenge lets the chain reach level_scr, which sits further down.
@@ -434,8 +434,8 @@ public class main_menu : MonoBehaviour {
 		}
 		
 		if(anim_set) {
-		mango_set+=Time.deltaTime;
-		GUI.BeginGroup(new Rect(Mathf.Lerp(-420,450,mango_set),570, 425, 94));//settings
+		clock_set+=Time.deltaTime;
+		GUI.BeginGroup(new Rect(Mathf.Lerp(-420,450,clock_set),570, 425, 94));//settings
 		
 		if(GUI.Button(new Rect(0, 0, 94,94),"",help)) {isplay=issnooker=is8ball=is9ball=ischallenge=isquit=false;ishelp=true;help_s=false;help_8=false;help_9=false;help_c=true;}
 		if(PlayerPrefs.GetInt("music")==0) {
@@ -459,7 +459,7 @@ public class main_menu : MonoBehaviour {
 			
 			
 		if(GUI.Button(new Rect(330, 0, 94,94),"",back)) {
-			mango_title=mango_btn=mango_set=0;
+			clock_title=clock_btn=clock_set=0;
 			isplay=true;
 			issnooker=is8ball=is9ball=ischallenge=isquit=ishelp=false;
 		}
@@ -519,16 +519,16 @@ public class main_menu : MonoBehaviour {
 		}else if(vs){
 		GUI.DrawTexture(new Rect(0,0, 1280, 800), bg);
 		
-		// mango_vs is never reset here, so a second visit to this screen shows the flags already
+		// clock_vs is never reset here, so a second visit to this screen shows the flags already
 		// in place.
-		mango_vs+=Time.deltaTime;
-		GUI.DrawTexture(new Rect(590,Mathf.Lerp(-100,350,mango_vs),100,100),vs_tex);
+		clock_vs+=Time.deltaTime;
+		GUI.DrawTexture(new Rect(590,Mathf.Lerp(-100,350,clock_vs),100,100),vs_tex);
 		// The two flags slide in from opposite edges to x = 140 and x = 740 over 1 second. The
 		// names follow the same paths.
-		GUI.DrawTexture(new Rect(Mathf.Lerp(-400,140,mango_vs),250,400,278),flags[data.p1]);
-		GUI.DrawTexture(new Rect(Mathf.Lerp(1680,740,mango_vs),250,400,278),flags[data.p2]);
-		GUI.Label(new Rect(Mathf.Lerp(-400,140,mango_vs), 550, 400, 100), data.name1,labelStyle);
-		GUI.Label(new Rect(Mathf.Lerp(1680,740,mango_vs), 550, 400, 100), data.name2,labelStyle);
+		GUI.DrawTexture(new Rect(Mathf.Lerp(-400,140,clock_vs),250,400,278),flags[data.p1]);
+		GUI.DrawTexture(new Rect(Mathf.Lerp(1680,740,clock_vs),250,400,278),flags[data.p2]);
+		GUI.Label(new Rect(Mathf.Lerp(-400,140,clock_vs), 550, 400, 100), data.name1,labelStyle);
+		GUI.Label(new Rect(Mathf.Lerp(1680,740,clock_vs), 550, 400, 100), data.name2,labelStyle);
 		
 		
 		// Only the first matching game flag is used. If none is set, "Next" does nothing.
