@@ -115,7 +115,7 @@ public class main_menu : MonoBehaviour {
 		if(isloading && !isloadingad){ load.SetActive(true); cam.SetActive(false); 
 					// DontRequireReceiver stops Unity logging an error if nothing under that
 					// object handles "menuads".
-					GameObject.Find("alladscallings").gameObject.BroadcastMessage("menuads",SendMessageOptions.DontRequireReceiver);
+					GameObject.Find("alladscallings").BroadcastMessage("menuads",SendMessageOptions.DontRequireReceiver);
 					
 				// This latch keeps the swap and the broadcast to a single run per load.
 				isloadingad=true;

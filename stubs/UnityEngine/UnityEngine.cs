@@ -30,7 +30,6 @@ public class GameObject : Object {
 	static readonly List<GameObject> scene = new List<GameObject>();
 	readonly List<MonoBehaviour> components = new List<MonoBehaviour>();
 	public bool activeSelf { get; private set; } = true;
-	public GameObject gameObject => this;
 
 	public GameObject(string name) { this.name = name; scene.Add(this); }
 
